@@ -1,0 +1,10 @@
+namespace Facebook.Unity
+{
+    /// <summary>
+    /// Result carrying the id of the created group.
+    /// </summary>
+    public interface IGroupCreateResult : IResult
+    {
+        string GroupId { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Facebook.Unity
+{
+    /// <summary>
+    /// Internal result that also carries a callback id.
+    /// </summary>
+    internal interface IInternalResult : IResult
+    {
+        string CallbackId { get; }
+    }
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Tap stage: each correct press swaps child n for child n+1, needing _HowManyTimes + 1 children.
+/// </summary>
+public class StageController : MonoBehaviour {
+
+	public int _HowManyTimes;
+	
+	private int _ButtonPressAmount = 0;
+
+	// Use this for initialization
+	void Start () {
+		Game_Controller.instance.SetBGs (0);
+	}
+	
+	public void Pressed (bool correct) {
+		if (correct) {
+			CklickManyTimes ();
+		} else {
+			Lose ();
+		}
+	}
+
+	public void CklickManyTimes ()
+	{
+		transform.GetChild (0).gameObject.SetActive (false);
+		_ButtonPressAmount++;
+		if (_ButtonPressAmount < _HowManyTimes) {
+			transform.GetChild (_ButtonPressAmount).gameObject.SetActive (false);
+			transform.GetChild (_ButtonPressAmount + 1).gameObject.SetActive (true);
+			// Runs only on presses before the last, never on the winning one.
+			Game_Controller.instance.CheckAdmob();
+		}
+	
+		// Separate if so the last press wins without swapping children.
+		if (_ButtonPressAmount == _HowManyTimes) {
+			Win ();
+		}
+	}
+	public void Lose ()
+	{
+		Game_Controller.instance.Wrong ();
+	}
+	
+	public void Win ()
+	{
+		Game_Controller.instance.NextStage ();
+	}
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+
+/// <summary>
+/// The repeating timer is never started here, and _HowManySeconds is never set in this class.
+/// </summary>
+public class StageController13 : MonoBehaviour {
+	
+	private int _HowManySeconds;
+	private int _CurSeconds;
+	
+	public void Start ()
+	{
+		_CurSeconds = _HowManySeconds;
+		Game_Controller.instance._TextLoseTimer.gameObject.SetActive (true);
+		
+		Game_Controller.instance.SetBGs (0);
+	}
+	
+	public void Wait ()
+	{
+		_CurSeconds--;
+
+		Game_Controller.instance._TextLoseTimer.text = _CurSeconds.ToString();
+	
+		if (_CurSeconds == 0) {
+			// Restarts the countdown while lives remain; at 0 health the timer is hidden and
+			// stopped.
+			if (Game_Controller.instance._Health != 0) {
+				_CurSeconds = _HowManySeconds;
+			} else {
+				Game_Controller.instance._TextLoseTimer.gameObject.SetActive (false);
+				CancelInvoke ();
+			}
+			
+			Lose ();
+		}
+	}
+	
+	public void Pressed (bool correct)
+	{
+		if (correct) {
+			Win ();
+		} else if (Game_Controller.instance._Health != 1) {
+			Lose ();
+		} else {
+			// On the final life the timer is stopped first so it cannot tick after the loss.
+			Game_Controller.instance._TextLoseTimer.gameObject.SetActive (false);
+			CancelInvoke ();
+			Lose ();
+		}
+	}
+	
+	public void Lose ()
+	{
+		Game_Controller.instance.Wrong ();
+	}
+	
+	public void Win ()
+	{
+		CancelInvoke ();
+		Game_Controller.instance.NextStage ();
+	}
+}

@@ -93,7 +93,3 @@ public class SoundManager : MonoBehaviour {
 		}
 	}
 }
-public enum PlayMusicFor 
-{
-	Win, Lose, Button, Checkpoint
-}

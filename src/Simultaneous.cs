@@ -35,6 +35,7 @@ public class Simultaneous : MonoBehaviour {
 			}
 			// _Pressed is only ever set once and never cleared here.
 			_Pressed = !_Pressed;
+			Game_Controller.instance.NextStage();
 		}
 	}
 }

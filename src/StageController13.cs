@@ -1,16 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// The repeating timer is never started here, and _HowManySeconds is never set in this class.
+/// Survive stage under a repeating countdown that costs a life each time it reaches zero; a correct
+/// press wins.
 /// </summary>
 public class StageController13 : MonoBehaviour {
 	
-	private int _HowManySeconds;
+	public int _HowManySeconds;
 	private int _CurSeconds;
 	
 	public void Start ()
 	{
 		_CurSeconds = _HowManySeconds;
+		InvokeRepeating ("Wait", 0f, 1f);
 		Game_Controller.instance._TextLoseTimer.gameObject.SetActive (true);
 		
 		Game_Controller.instance.SetBGs (0);

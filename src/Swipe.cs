@@ -112,5 +112,6 @@ public class Swipe : MonoBehaviour {
     public IEnumerator Wait()
     {
         yield return new WaitForSeconds(2f);
+        Game_Controller.instance.NextStage();
     }
 }

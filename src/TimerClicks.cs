@@ -18,6 +18,7 @@ public class TimerClicks : MonoBehaviour {
     {
         Game_Controller.instance._TextLoseTimer.gameObject.SetActive(true);
         _Timer = _SetTimer;
+        InvokeRepeating("Timer", 0f, 1f);
         _Name = transform.GetChild(0).GetComponent<Text>();
     }
 

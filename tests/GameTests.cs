@@ -13,7 +13,7 @@ public class GameTests : SceneTest
     [Fact]
     public void A_watched_video_shows_the_stage_hint_and_another_request_within_three_hours_is_refused()
     {
-        Game_Controller game = Scene.Lay(3);
+        Scene.Lay(3);
         Scene.Stage<StageController>("first", 2)._HowManyTimes = 1;
         Scene.Stage<StageController>("second", 2)._HowManyTimes = 1;
         Frame();
@@ -23,13 +23,13 @@ public class GameTests : SceneTest
         Assert.True(Hint.instance._HintPanel.activeSelf);
         Assert.Equal("second", Hint.instance._HintText.text);
         Assert.False(stage.activeSelf);
-        Assert.False(game._Images[0].activeSelf);
+        Assert.False(Game._Images[0].activeSelf);
         Hint.instance.ShowHintPanel(false);
         Assert.True(stage.activeSelf);
-        Assert.True(game._Images[0].activeSelf);
+        Assert.True(Game._Images[0].activeSelf);
 
         Assert.DoesNotContain("[ad]", Output(() => UnityAds.instance.ShowRewardedAd(false)));
-        Assert.Equal(1, game._CurrentStage);
+        Assert.Equal(1, Game._CurrentStage);
         Assert.True(UnityAds.instance._PanelNoInternet.activeSelf);
         Assert.StartsWith("Next hint will be available in", Message);
         UnityAds.instance.OkayClicked();
@@ -40,12 +40,10 @@ public class GameTests : SceneTest
     [Fact]
     public void A_watched_video_for_a_skip_clears_the_stage()
     {
-        Game_Controller game = Scene.Lay(3);
-        Scene.Stage<StageController>("", 2)._HowManyTimes = 1;
-        Scene.Stage<StageController>("", 2)._HowManyTimes = 1;
+        Lay<StageController>(3, 2)._HowManyTimes = 1;
         Frame();
         Assert.Contains("[sound] Win sound", Output(() => UnityAds.instance.ShowRewardedAd(false)));
-        Assert.Equal(1, game._CurrentStage);
+        Assert.Equal(1, Game._CurrentStage);
     }
 
     [Fact]
@@ -69,9 +67,8 @@ public class GameTests : SceneTest
     [Fact]
     public void Every_second_correct_tap_shows_an_interstitial_when_so_set()
     {
-        Game_Controller game = Scene.Lay(3);
-        game._AdmobEvery = 2;
-        Scene.Stage<StageController>("", 6)._HowManyTimes = 5;
+        Lay<StageController>(3, 6)._HowManyTimes = 5;
+        Game._AdmobEvery = 2;
         Frame();
         Assert.DoesNotContain("[ad]", Output(() => Current.SendMessage("Pressed", true)));
         Assert.Contains("[ad] interstitial", Output(() => Current.SendMessage("Pressed", true)));
@@ -118,12 +115,12 @@ public class GameTests : SceneTest
         });
         try
         {
-            Game_Controller game = Scene.Lay(3);
+            Scene.Lay(3);
             Engine.Step(0.1f);
             UnityAds.instance.net = true;
-            ReadFromTxt reader = Scene.Child(game.gameObject, "Promo").AddComponent<ReadFromTxt>();
+            ReadFromTxt reader = Scene.Child(Game.gameObject, "Promo").AddComponent<ReadFromTxt>();
             reader.imageToDisplay = Scene.Child(reader.gameObject, "Image").AddComponent<Image>();
-            reader.imageToDisplayFinish = Scene.Child(game._PanelFinish, "Image").AddComponent<Image>();
+            reader.imageToDisplayFinish = Scene.Child(Game._PanelFinish, "Image").AddComponent<Image>();
             reader.URL = "http://localhost:8931/interstitial.txt";
             reader.URL2 = "http://localhost:8931/bundle.txt";
             reader.URLImage = "http://localhost:8931/promo.png";

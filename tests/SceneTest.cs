@@ -23,6 +23,17 @@ public abstract class SceneTest
         Input.deviceOrientation = DeviceOrientation.Portrait;
     }
 
+    protected static Game_Controller Game => Game_Controller.instance;
+
+    // Lays a scene with the stage under test first and a one-tap stage after it.
+    protected static T Lay<T>(int health, int children) where T : MonoBehaviour, new()
+    {
+        Scene.Lay(health);
+        T stage = Scene.Stage<T>("", children);
+        Scene.Stage<StageController>("", 2)._HowManyTimes = 1;
+        return stage;
+    }
+
     protected static GameObject Current => Game_Controller.instance._Stages.GetChild(Game_Controller.instance._CurrentStage).gameObject;
 
     protected static void Frame() => Engine.Step(1 / 60f);

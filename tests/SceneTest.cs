@@ -34,7 +34,7 @@ public abstract class SceneTest
         return stage;
     }
 
-    protected static GameObject Current => Game_Controller.instance._Stages.GetChild(Game_Controller.instance._CurrentStage).gameObject;
+    protected static GameObject Current => Game._Stages.GetChild(Game._CurrentStage).gameObject;
 
     protected static void Frame() => Engine.Step(1 / 60f);
 

@@ -25,9 +25,9 @@ public class StageController13 : MonoBehaviour {
 		Game_Controller.instance._TextLoseTimer.text = _CurSeconds.ToString();
 	
 		if (_CurSeconds == 0) {
-			// Restarts the countdown while lives remain; at 0 health the timer is hidden and
-			// stopped.
-			if (Game_Controller.instance._Health != 0) {
+			// Restarts the countdown while more than one life remains; on the last life the timer
+			// is hidden and stopped before the loss.
+			if (Game_Controller.instance._Health != 1) {
 				_CurSeconds = _HowManySeconds;
 			} else {
 				Game_Controller.instance._TextLoseTimer.gameObject.SetActive (false);

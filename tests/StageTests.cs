@@ -105,6 +105,17 @@ public class StageTests : SceneTest
     }
 
     [Fact]
+    public void StageController13_stops_its_countdown_with_the_last_life()
+    {
+        Lay<StageController13>(1, 0)._HowManySeconds = 2;
+        Frame();
+        Engine.Step(5);
+        Assert.Equal(0, Game._Health);
+        Assert.True(Game._PanelLose.activeSelf);
+        Assert.False(Game._TextLoseTimer.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void Outlasting_the_countdown_clears_the_stage_and_a_press_on_the_last_life_stops_it()
     {
         Lay<StageController12>(2, 0)._HowManySeconds = 3;

@@ -68,7 +68,7 @@ public class ShakeDetect : MonoBehaviour {
 		// Acceleration minus its running average is the sudden change that counts as a shake.
 		deltaAcceleration = acceleration - lowPassValue;
 		
-		if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold) {
+		if (!_Shaked && deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold) {
 			Shaked(); 
 		}
 	}
@@ -77,6 +77,7 @@ public class ShakeDetect : MonoBehaviour {
 	{
 		// Stops the countdown first so a life cannot be lost after the win.
 		CancelInvoke();
+		_Shaked = true;
 		Win();
 	}
 

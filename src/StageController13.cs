@@ -60,6 +60,7 @@ public class StageController13 : MonoBehaviour {
 	public void Win ()
 	{
 		CancelInvoke ();
+		Game_Controller.instance._TextLoseTimer.gameObject.SetActive (false);
 		Game_Controller.instance.NextStage ();
 	}
 }

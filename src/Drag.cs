@@ -57,8 +57,8 @@ public class Drag : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHand
 	public void OnDrag (PointerEventData eventData)
 	{
 		if (_CanDrag) {
-			// Follows the first touch, so this assumes a touch is active during the drag.
-			transform.position = Input.GetTouch (0).position;
+			// Follows the pointer, touch or mouse.
+			transform.position = eventData.position;
 		}
 	}
 

@@ -70,9 +70,8 @@ public class SwipeUP : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragH
     {
         if (_CanDrag)
         {
-            // Reads Input.GetTouch(0) instead of eventData, so an active touch is needed. Y and z
-            // never change.
-            transform.position = new Vector3(Input.GetTouch(0).position.x, transform.position.y, transform.position.z);
+            // Follows the pointer, touch or mouse, along x alone. Y and z never change.
+            transform.position = new Vector3(eventData.position.x, transform.position.y, transform.position.z);
         }
     }
 

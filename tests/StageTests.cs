@@ -253,10 +253,9 @@ public class StageTests : SceneTest
     // As the event system calls the handlers for a drag from the item onto the slot.
     static void DragInto(Drag item, Component slot)
     {
-        PointerEventData data = new PointerEventData();
+        PointerEventData data = new PointerEventData { position = new Vector2(7, 7) };
         item.OnBeginDrag(data);
         Assert.False(item.GetComponent<CanvasGroup>().blocksRaycasts);
-        Input.touches = new[] { new Touch { position = new Vector2(7, 7) } };
         item.OnDrag(data);
         Assert.Equal(7f, item.transform.position.x);
         slot.GetComponent<IDropHandler>().OnDrop(data);
@@ -284,9 +283,8 @@ public class StageTests : SceneTest
         SwipeUP piece = Lay<SwipeUP>(3, 0);
         piece.transform.position = new Vector3(10, 20, 0);
         Frame();
-        PointerEventData data = new PointerEventData();
+        PointerEventData data = new PointerEventData { position = new Vector2(300, 900) };
         piece.OnBeginDrag(data);
-        Input.touches = new[] { new Touch { position = new Vector2(300, 900) } };
         piece.OnDrag(data);
         Assert.Equal(300f, piece.transform.position.x);
         Assert.Equal(20f, piece.transform.position.y);

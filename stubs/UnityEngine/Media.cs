@@ -133,6 +133,7 @@ namespace UnityEngine.EventSystems
     // The host calls these handlers itself, as the event system would.
     public class PointerEventData
     {
+        public Vector2 position { get; set; }
     }
 
     public interface IBeginDragHandler

@@ -84,8 +84,6 @@ namespace UnityEngine
 
         public static int touchCount => touches.Length;
 
-        public static Touch GetTouch(int index) => touches[index];
-
         public static Vector3 acceleration { get; set; }
 
         public static DeviceOrientation deviceOrientation { get; set; }

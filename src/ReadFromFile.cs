@@ -79,15 +79,15 @@ public class ReadFromTxt : MonoBehaviour {
 	{
 		WWW www = new WWW(url);
 		yield return www;
-		// The texture is sized from the downloaded image; LoadImageIntoTexture then fills it.
-		Texture2D texture = new Texture2D (www.texture.width, www.texture.height, TextureFormat.DXT1, false);
+		// LoadImageIntoTexture sizes the texture to the downloaded image and fills it.
+		Texture2D texture = new Texture2D (4, 4, TextureFormat.DXT1, false);
 		www.LoadImageIntoTexture (texture);
 		Rect rec = new Rect (0, 0, texture.width, texture.height);
 		// Pivot (0.5, 0.5) centres the sprite; 100 is the pixels-per-unit value.
 		Sprite spriteToUse = Sprite.Create (texture, rec, new Vector2 (0.5f, 0.5f), 100);
-		// The sprite is only shown when UnityAds.instance.net is true; otherwise it is built and
-		// dropped.
-		if (UnityAds.instance.net) {
+		// The sprite is only shown when the download succeeded and UnityAds.instance.net is true;
+		// otherwise it is built and dropped.
+		if (www.error == null && UnityAds.instance.net) {
 			imageToDisplay.sprite = spriteToUse;
             imageToDisplayFinish.sprite = spriteToUse;
         }

@@ -36,17 +36,6 @@ namespace UnityEngine
             text = Encoding.UTF8.GetString(bytes);
         }
 
-        // As in Unity, a body that is no image gives an 8 x 8 texture.
-        public Texture2D texture
-        {
-            get
-            {
-                Texture2D image = new Texture2D(8, 8);
-                LoadImageIntoTexture(image);
-                return image;
-            }
-        }
-
         // Sizes the texture from the PNG header of the body.
         public void LoadImageIntoTexture(Texture2D texture)
         {

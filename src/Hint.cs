@@ -31,8 +31,15 @@ public class Hint : MonoBehaviour {
 		Game_Controller.instance._Stages.GetChild (Game_Controller.instance._CurrentStage).gameObject.SetActive (!show);
 	}
 
+	/// <summary>
+	/// The skipped stage's countdown and delayed win stop with it, and its timer is hidden.
+	/// </summary>
 	public void Skipped ()
 	{
+		foreach (MonoBehaviour stage in Game_Controller.instance._Stages.GetChild (Game_Controller.instance._CurrentStage).GetComponents<MonoBehaviour> ()) {
+			stage.CancelInvoke ();
+		}
+		Game_Controller.instance._TextLoseTimer.gameObject.SetActive (false);
 		Game_Controller.instance.NextStage ();
 	}
 }

@@ -38,12 +38,17 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void A_watched_video_for_a_skip_clears_the_stage()
+    public void A_watched_video_for_a_skip_clears_the_stage_and_stops_its_countdown()
     {
-        Lay<StageController>(3, 2)._HowManyTimes = 1;
+        StageController4 stage = Lay<StageController4>(3, 4);
+        stage._HowManyTimes = 3;
+        stage._SetTimer = 3;
         Frame();
         Assert.Contains("[sound] Win sound", Output(() => UnityAds.instance.ShowRewardedAd(false)));
         Assert.Equal(1, Game._CurrentStage);
+        Assert.False(Game._TextLoseTimer.gameObject.activeSelf);
+        Engine.Step(5);
+        Assert.Equal(3, Game._Health);
     }
 
     [Fact]

@@ -43,7 +43,7 @@ public class ReadFromTxt : MonoBehaviour {
 
 		StartCoroutine(CheckAd());
 
-		StartCoroutine(isDownloading(URLImage));
+		StartCoroutine(DownloadImage(URLImage));
 	}
 
 	/// <summary>
@@ -75,7 +75,7 @@ public class ReadFromTxt : MonoBehaviour {
 		}
 	}
 
-	IEnumerator isDownloading(string url)
+	IEnumerator DownloadImage(string url)
 	{
 		WWW www = new WWW(url);
 		yield return www;

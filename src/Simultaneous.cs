@@ -9,18 +9,18 @@ public class Simultaneous : MonoBehaviour {
 	/// <summary>
 	/// Held-state setters for two inputs; Update latches _Pressed once both are true.
 	/// </summary>
-	public void OneSet(bool boolean) 
+	public void OneSet(bool pressed) 
 	{
-		if (boolean) {
+		if (pressed) {
 			_One = true;
 		} else {
 			_One = false;
 		}
 	}
 
-	public void TwoSet(bool boolean) 
+	public void TwoSet(bool pressed) 
 	{
-		if (boolean) {
+		if (pressed) {
 			_Two = true;
 		} else {
 			_Two = false;

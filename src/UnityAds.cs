@@ -59,7 +59,7 @@ public class UnityAds : MonoBehaviour {
     {
     }
 
-    public void ShowRewardedAd(bool boolean)
+    public void ShowRewardedAd(bool hint)
     {
         // Only day of month and hour are stored, so any change of day clears the wait.
         if (PlayerPrefs.GetInt("Day") == System.DateTime.Now.Day)
@@ -76,7 +76,7 @@ public class UnityAds : MonoBehaviour {
         }
 
         // Kept for the result handler: true opens the hint panel, false calls Skipped.
-        _Hint = boolean;
+        _Hint = hint;
 
         if (Advertisement.IsReady("rewardedVideo"))
         {
